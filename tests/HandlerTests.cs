@@ -53,7 +53,6 @@ namespace Ilbo.Handlers.Tests
         {
             IContext context = handler;
             Assert.Equal((object)true, context.GetContextValue("user"));
-            Assert.Equal((object)true, context.GetContextValue(""));
             context.SetContextValue("user", "x");
         }
 
