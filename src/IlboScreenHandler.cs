@@ -7,8 +7,6 @@ using System.Web;
 using System.Xml;
 using Plf.Ramco.WebCallout.Interface;
 using Plf.Ramco.WebCallout.Interface.Entity;
-
-using System.Xml.Schema;
  
 namespace Ilbo.Handlers
 
