@@ -1271,12 +1271,11 @@ namespace Ilbo.Handlers
                 // This depends on an ASP.NET request with session state and an ISessionManager
                 // stored under the key "SessionManager". Outside a request, or with no such entry,
                 // the lookup fails here. The empty catch below then drops the message silently.
-                ISessionManager m_session = (ISessionManager)HttpContext.Current.Session["SessionManager"];
-                IMessage m_msg = m_session.GetMessageObject();
+                ISessionManager sessionManager = (ISessionManager)HttpContext.Current.Session["SessionManager"];
                 // The method label goes in as the third argument. It includes the caller's
                 // argument values, such as sValue, so whatever the user typed is copied into the
                 // session message.
-                m_msg.AddMessage(sErrNumber, sErrMessage, sMethod, string.Empty, "5");
+                sessionManager.GetMessageObject().AddMessage(sErrNumber, sErrMessage, sMethod, string.Empty, "5");
             }
             catch (Exception)
             {
